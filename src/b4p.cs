@@ -24,6 +24,12 @@ public partial class b4p {
 	public string sender = "";
 	public string dateFormat, timeFormat;
 	public string b4pdir;
+	public System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
+	public double fixX = 1;
+	public bool autoScale;
+	public delegate string del0();
+	public delegate string del1(string a);
+	public delegate string del2(string a, string b);
 	public static string cPPC;
 	public Hashtable htStreams = new Hashtable();
 	Random rnd = new Random();
@@ -313,16 +319,16 @@ public partial class b4p {
 				dateFormat = "MM/dd/yyyy";
 				timeFormat = "HH:mm";
 				tdRunning = System.Threading.Thread.CurrentThread;
-				// CodeBase is a URI, so the directory comes back with a "file:\" prefix that has
-				// to be removed before it can be used with System.IO.
+				// CodeBase is a URI, so the directory comes back with a "file:\" prefix (on Mono
+				// "file:" before the "/" of the path) that has to be removed before System.IO use.
 				b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
 			
 				// The prefix is stripped only when it is present. cPPC stays "true" unless the
 				// prefix is found and the OS is not Windows CE.
-				if (b4pdir.StartsWith("file:\\")) {
+				if (b4pdir.StartsWith("file:")) {
 				
-					b4pdir = b4pdir.Remove(0, 6);
+					b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:\\") ? 6 : 5);
 				
 					if (Environment.OSVersion.Platform!= PlatformID.WinCE)
 						cPPC = "false";
