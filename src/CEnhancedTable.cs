@@ -14,27 +14,36 @@ using Dbasic;
 	public class CEnhancedTable : DataGrid {
 		b4p b4p;
 		public DataTable dataTable;
+		bool adding;
 		public CEnhancedTable(b4p b4p, string name) {
 			this.b4p = b4p;
 			dataTable = new DataTable(name);
+			// Rows come only from AddRow and LoadCSV.
+			dataTable.DefaultView.AllowNew = false;
 			DataGridTableStyle style = new DataGridTableStyle();
 			style.MappingName = name;
+			style.RowHeadersVisible = false;
 			TableStyles.Add(style);
+			CaptionVisible = false;
 			DataSource = dataTable;
 		}
 		public string name { get { return Name; } set { Name = value; } }
 		public Color propColor { get { return BackColor; } set { BackColor = value; } }
+		// The grid shows TableStyles[0], so its colours are set there too.
+		public new Color HeaderForeColor { get { return base.HeaderForeColor; } set { base.HeaderForeColor = TableStyles[0].HeaderForeColor = value; } }
+		public new Color HeaderBackColor { get { return base.HeaderBackColor; } set { base.HeaderBackColor = TableStyles[0].HeaderBackColor = value; } }
+		public new Color GridLineColor { get { return base.GridLineColor; } set { base.GridLineColor = TableStyles[0].GridLineColor = value; } }
 		
 		/// <summary>
 		/// A change of the current cell calls the _selectionchanged handler with the column's
-		/// name and the row number.
+		/// name and the row number; the grid's own move to a row that AddRow adds does not.
 		/// </summary>
 		public void AddEvents() {
 			CurrentCellChanged += cellChanged;
 		}
 		
 		void cellChanged(object sender, EventArgs e) {
-			if (b4p.htSubs.Contains(name + "_selectionchanged"))
+			if (!adding && b4p.htSubs.Contains(name + "_selectionchanged"))
 				((b4p.del2)b4p.htSubs[name + "_selectionchanged"])(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber].MappingName, CurrentCell.RowNumber.ToString(b4p.cul));
 		}
 		
@@ -55,7 +64,9 @@ using Dbasic;
 			DataRow row = dataTable.NewRow();
 			for (int i = 0; i < values.Length; i++)
 				row[i] = Convert.ChangeType(values[i], dataTable.Columns[i].DataType, b4p.cul);
+			adding = true;
 			dataTable.Rows.Add(row);
+			adding = false;
 		}
 		
 		/// <summary>
@@ -70,7 +81,8 @@ using Dbasic;
 		
 		/// <summary>
 		/// Adds the rows of the file to the columns there are, by position; a first line of
-		/// headers is skipped.
+		/// headers is skipped. The program declares the columns first and passes createColumns
+		/// false.
 		/// </summary>
 		public void LoadCSV(string file, char separator, bool headers, bool createColumns) {
 			using (StreamReader reader = new StreamReader(Path.Combine(b4p.b4pdir, file), Encoding.UTF8)) {

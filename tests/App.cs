@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Dbasic;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Komunal.Tests {
 	/// <summary>
 	/// Starts the program as Main does, on a thread of its own, and runs a script in its message
@@ -36,30 +34,45 @@ namespace Komunal.Tests {
 			App app = new App();
 			Exception failure = null;
 			Thread thread = new Thread(() => {
+				var timer = new System.Windows.Forms.Timer { Interval = 30 };
+				timer.Tick += (s, e) => app.AnswerBox();
+				timer.Start();
 				EventHandler start = null;
 				start = (s, e) => {
 					Application.Idle -= start;
 					app.Program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
-					var timer = new System.Windows.Forms.Timer { Interval = 30 };
-					timer.Tick += (s2, e2) => app.AnswerBox();
-					timer.Start();
 					try { script(app); } catch (Exception ex) { failure = ex; }
 					if (app.Program.mainForm != null && app.Program.mainForm.Visible) app.Program.mainForm.Close();
 				};
 				Application.Idle += start;
 				new b4p(new string[0]);
+				timer.Dispose();
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
-			Assert.True(thread.Join(60000), "the program did not end");
+			Assert.True(thread.Join(30000), "the program did not end");
+			Assert.True(app.Program != null, "the program did not start: " + string.Join(" ", app.Boxes));
 			if (failure != null) throw new Exception("script failed", failure);
 			return app;
 		}
 
 		public T Control<T>(string name) { return (T)Program.htControls["__main_" + name]; }
-		public void Click(string name) { Control<Button>(name).PerformClick(); }
+		public void Click(string name) {
+			object control = Program.htControls["__main_" + name];
+			if (control is MenuItem) ((MenuItem)control).PerformClick(); else ((Button)control).PerformClick();
+		}
 		public void Set(string name, string text) { Control<TextBox>(name).Text = text; }
 		public string Text(string name) { return Control<System.Windows.Forms.Control>(name).Text; }
+		public static string[] Lines(string file) { return File.ReadAllLines(Path.Combine(Dir, file)); }
+
+		/// <summary>
+		/// Puts the focus in the text box, types the text and moves the focus on, as a user does.
+		/// </summary>
+		public void Type(string name, string text, string next) {
+			Control<TextBox>(name).Focus();
+			Set(name, text);
+			Control<TextBox>(next).Focus();
+		}
 
 		/// <summary>
 		/// The next message box gets this answer ("Yes", "No", "OK"); without one, OK or No.
