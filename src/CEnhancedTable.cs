@@ -18,8 +18,6 @@ using Dbasic;
 		public CEnhancedTable(b4p b4p, string name) {
 			this.b4p = b4p;
 			dataTable = new DataTable(name);
-			// Rows come only from AddRow and LoadCSV.
-			dataTable.DefaultView.AllowNew = false;
 			DataGridTableStyle style = new DataGridTableStyle();
 			style.MappingName = name;
 			style.RowHeadersVisible = false;
