@@ -34,14 +34,15 @@ using Dbasic;
 		
 		/// <summary>
 		/// A change of the current cell calls the _selectionchanged handler with the column's
-		/// name and the row number; the grid's own move to a row that AddRow adds does not.
+		/// name and the row number; the grid's own move to a row that AddRow adds, and a move to
+		/// the grid's empty new-row line, do not.
 		/// </summary>
 		public void AddEvents() {
 			CurrentCellChanged += cellChanged;
 		}
 		
 		void cellChanged(object sender, EventArgs e) {
-			if (!adding && b4p.htSubs.Contains(name + "_selectionchanged"))
+			if (!adding && CurrentCell.RowNumber < dataTable.Rows.Count && b4p.htSubs.Contains(name + "_selectionchanged"))
 				((b4p.del2)b4p.htSubs[name + "_selectionchanged"])(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber].MappingName, CurrentCell.RowNumber.ToString(b4p.cul));
 		}
 		

@@ -134,6 +134,7 @@ namespace Komunal.Tests {
 				Assert.Equal("Гаряча вода", table.dataTable.Rows[1][0]);
 				table.CurrentCell = new DataGridCell(1, 2);
 				table.CurrentCell = new DataGridCell(0, 2);
+				table.CurrentCell = new DataGridCell(2, 2);
 				Assert.Equal("Сума = 258 грн", a.Text("label9"));
 				table.CurrentCell = new DataGridCell(1, 1);
 				table.CurrentCell = new DataGridCell(0, 1);
