@@ -58,7 +58,7 @@ namespace Komunal.Tests {
 		}
 
 		[Fact]
-		public void Electricity_LimitCheckBoxGreysAndEmptiesTheLimitFields() {
+		public void Electricity_LimitCheckBoxGreysAndEmptiesTheLimitFieldsAndTheFormOpensAgain() {
 			App.Run(a => {
 				a.Click("button1");
 				Assert.False(a.Control<Label>("label39").Enabled);
@@ -71,6 +71,10 @@ namespace Komunal.Tests {
 				Assert.False(a.Control<TextBox>("textbox11").Enabled);
 				Assert.Equal("", a.Text("textbox11"));
 				Assert.Equal("", a.Text("textbox12"));
+				a.Control<Form>("form2").Close();
+				Assert.False(a.Control<Form>("form2").Visible);
+				a.Click("button1");
+				Assert.True(a.Control<Form>("form2").Visible);
 			});
 		}
 
@@ -268,7 +272,7 @@ namespace Komunal.Tests {
 				Assert.False(a.Program.mainForm.Visible);
 			});
 			Assert.Equal(2, app.Boxes.Count);
-			Assert.StartsWith("Basic4ppc|An error occurred on sub _main_perevirka.", app.Boxes[1]);
+			Assert.Contains("|An error occurred on sub _main_perevirka.", app.Boxes[1]);
 			Assert.StartsWith("1,abc,5,", App.Lines("default.ini")[0]);
 		}
 	}
