@@ -85,7 +85,9 @@ using Dbasic;
 		/// </summary>
 		public void LoadCSV(string file, char separator, bool headers, bool createColumns) {
 			using (StreamReader reader = new StreamReader(Path.Combine(b4p.b4pdir, file), Encoding.UTF8)) {
-				string line = headers ? reader.ReadLine() : null;
+				if (headers)
+					reader.ReadLine();
+				string line;
 				while ((line = reader.ReadLine()) != null)
 					AddRow(line.Split(separator));
 			}
