@@ -113,7 +113,8 @@ __main_combobox2.Items.RemoveAt((int)((var__main_numprof == "" ? 0 : Double.Pars
 var__main_numprof = ((__main_combobox2).SelectedIndex + 1d).ToString(cul);
 var__main_datafile = (((((__main_combobox2.Items[(int)((var__main_numprof == "" ? 0 : Double.Parse(var__main_numprof,cul)))]).ToString())) + ".csv")).ToString();
 var__main_inifile = (((((__main_combobox2.Items[(int)((var__main_numprof == "" ? 0 : Double.Parse(var__main_numprof,cul)))]).ToString())) + ".ini")).ToString();
-__main_loaddataapp();if (File.Exists(Path.Combine(b4pdir,(var__main_datafile))).ToString(cul).ToLower(cul) == ("true"))
+__main_table1.dataTable.Clear();
+__main_table1.dataTable.AcceptChanges();__main_loaddataapp();if (File.Exists(Path.Combine(b4pdir,(var__main_datafile))).ToString(cul).ToLower(cul) == ("true"))
 {
 __main_table1.LoadCSV(var__main_datafile,(",")[0],bool.Parse(("true").ToLower(cul)),bool.Parse(("false").ToLower(cul)));
 }

@@ -197,6 +197,7 @@ namespace Komunal.Tests {
 
 		[Fact]
 		public void Profiles_CreateOpenAndDelete() {
+			File.WriteAllLines(Path.Combine(App.Dir, "default.csv"), new[] { "h", "G,1.2.2026,1200,1275,0,8,0,75,0,0,600,0,0" });
 			App app = App.Run(a => {
 				a.Click("menu4");
 				ComboBox profiles = a.Control<ComboBox>("combobox2");
@@ -213,11 +214,13 @@ namespace Komunal.Tests {
 				profiles.SelectedIndex = 0;
 				a.Click("button7");
 				Assert.Equal("usd", a.Text("textbox17"));
+				Assert.Equal(1, a.Control<CEnhancedTable>("table1").dataTable.Rows.Count);
 				a.Answer("No", "Yes", "Yes");
 				a.Click("button16");
 				Assert.Equal(2, profiles.Items.Count);
 				a.Click("button16");
 				Assert.Equal("home", profiles.Items[0]);
+				Assert.Equal(0, a.Control<CEnhancedTable>("table1").dataTable.Rows.Count);
 				a.Click("button16");
 				Assert.Single(profiles.Items);
 			});
@@ -226,6 +229,7 @@ namespace Komunal.Tests {
 				"Увага!|Має залишитись хоча б один профіль" }, app.Boxes);
 			Assert.False(File.Exists(Path.Combine(App.Dir, "default.ini")));
 			Assert.True(File.Exists(Path.Combine(App.Dir, "home.ini")));
+			Assert.Single(App.Lines("home.csv"));
 		}
 
 		[Fact]
