@@ -264,6 +264,11 @@ if ( htStreams.Contains("_main_c1")) {
 htStreams.Remove("_main_c1");
 System.GC.Collect();}
 return "";}catch(Exception e){
+// A tmp file that is empty or not a number throws above; the reader is closed here as well, so
+// the later opens of "_main_c1" do not fail and the tmp file can be written again.
+if ( htStreams.Contains("_main_c1")) {
+((IStream)htStreams["_main_c1"]).Close();
+htStreams.Remove("_main_c1");}
 ShowError(e,"_main_loadprofile");return "";}}
 private string __main_button5_click()
 {
@@ -299,8 +304,8 @@ __main_table1.dataTable.Clear();
 __main_table1.dataTable.AcceptChanges();
 __main_savedataapp();
 __main_selectlanguage();
-// This adds the listed .ini files to combobox2 again, so after it the new name may appear more
-// than once; the loop below selects the last item equal to the new name.
+// combobox2 was emptied by __main_cleardataapp, so this lists each .ini file once, the new one
+// among them; the loop below selects the item equal to the new name.
 __main_selectprofile();
 var__main_var_loopstart = "0";
 var__main_var_loopsize = (double)(__main_combobox2.Items.Count - 1);

@@ -29,9 +29,11 @@ namespace Komunal.Tests {
 
 		/// <summary>
 		/// Runs the program until its main window closes; the script closes it when it has not.
+		/// The answers are given to the boxes that come up while the program starts.
 		/// </summary>
-		public static App Run(Action<App> script) {
+		public static App Run(Action<App> script, params string[] answers) {
 			App app = new App();
+			app.Answer(answers);
 			Exception failure = null;
 			Thread thread = new Thread(() => {
 				var timer = new System.Windows.Forms.Timer { Interval = 30 };
@@ -39,8 +41,10 @@ namespace Komunal.Tests {
 				timer.Start();
 				EventHandler start = null;
 				start = (s, e) => {
+					b4p program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
+					if (program == null || program.mainForm == null || !program.mainForm.Visible) return;
 					Application.Idle -= start;
-					app.Program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
+					app.Program = program;
 					try { script(app); } catch (Exception ex) { failure = ex; }
 					if (app.Program.mainForm != null && app.Program.mainForm.Visible) app.Program.mainForm.Close();
 				};

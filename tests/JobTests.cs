@@ -253,6 +253,14 @@ namespace Komunal.Tests {
 				a.Click("menu2");
 			});
 			Assert.Equal(2, App.Lines("default.csv").Length);
+			File.WriteAllText(Path.Combine(App.Dir, "tmp"), "");
+			App app = App.Run(a => {
+				Assert.Equal("3", a.Text("textbox4"));
+				a.Click("menu2");
+			}, "Yes", "Yes");
+			Assert.Equal(2, app.Boxes.Count);
+			Assert.Equal(4, App.Lines("default.ini").Length);
+			Assert.Equal("0", App.Lines("tmp")[0]);
 		}
 
 		[Fact]
