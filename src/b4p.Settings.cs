@@ -1,9 +1,7 @@
 namespace Dbasic
 {
     using System;
-    using System.Collections.Generic;
     using System.IO;
-    using System.Runtime.InteropServices;
     using System.Text;
     using System.Windows.Forms;
     using System.Drawing;
@@ -11,14 +9,13 @@ namespace Dbasic
     public partial class b4p
     {
 
-        // Methods
         private string __main_setingpagegas()
         {
             try
             {
-                // Both sides are normalised to lower-case "true"/"false" text, so this branch runs
-                // exactly when checkbox1 is checked and the else-if when it is not.
-                if (Convert.ToBoolean(this.__main_checkbox1.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("true").ToString(cul).ToLower(cul))
+                // Checked is compared as lower-case "true"/"false" text, so this branch runs exactly
+                // when checkbox1 is checked and the else-if when it is not.
+                if (this.__main_checkbox1.Checked.ToString(cul).ToLower(cul) == "true")
                 {
                     this.__main_label14.MyEnabled = Convert.ToBoolean("true");
                     this.__main_label14.Refresh();
@@ -35,7 +32,7 @@ namespace Dbasic
                     this.__main_textbox13.Enabled = Convert.ToBoolean("true");
                     this.__main_textbox13.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
                 }
-                else if (Convert.ToBoolean(this.__main_checkbox1.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("false").ToString(cul).ToLower(cul))
+                else if (this.__main_checkbox1.Checked.ToString(cul).ToLower(cul) == "false")
                 {
                     this.__main_label14.MyEnabled = Convert.ToBoolean("false");
                     this.__main_label14.Refresh();
@@ -70,7 +67,7 @@ namespace Dbasic
             {
                 // checkbox3 and checkbox4 each drive their own group of labels and fields
                 // independently, so both blocks always run.
-                if (Convert.ToBoolean(this.__main_checkbox3.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("true").ToString(cul).ToLower(cul))
+                if (this.__main_checkbox3.Checked.ToString(cul).ToLower(cul) == "true")
                 {
                     this.__main_label29.MyEnabled = Convert.ToBoolean("true");
                     this.__main_label29.Refresh();
@@ -87,7 +84,7 @@ namespace Dbasic
                     this.__main_textbox9.Enabled = Convert.ToBoolean("true");
                     this.__main_textbox9.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
                 }
-                else if (Convert.ToBoolean(this.__main_checkbox3.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("false").ToString(cul).ToLower(cul))
+                else if (this.__main_checkbox3.Checked.ToString(cul).ToLower(cul) == "false")
                 {
                     this.__main_label29.MyEnabled = Convert.ToBoolean("false");
                     this.__main_label29.Refresh();
@@ -104,7 +101,7 @@ namespace Dbasic
                     this.__main_textbox9.Enabled = Convert.ToBoolean("false");
                     this.__main_textbox9.BackColor = Color.FromArgb(220, 220, 220);
                 }
-                if (Convert.ToBoolean(this.__main_checkbox4.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("true").ToString(cul).ToLower(cul))
+                if (this.__main_checkbox4.Checked.ToString(cul).ToLower(cul) == "true")
                 {
                     this.__main_label28.MyEnabled = Convert.ToBoolean("true");
                     this.__main_label28.Refresh();
@@ -121,7 +118,7 @@ namespace Dbasic
                     this.__main_textbox16.Enabled = Convert.ToBoolean("true");
                     this.__main_textbox16.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
                 }
-                else if (Convert.ToBoolean(this.__main_checkbox4.Checked.ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("false").ToString(cul).ToLower(cul))
+                else if (this.__main_checkbox4.Checked.ToString(cul).ToLower(cul) == "false")
                 {
                     this.__main_label28.MyEnabled = Convert.ToBoolean("false");
                     this.__main_label28.Refresh();
@@ -151,7 +148,7 @@ namespace Dbasic
         {
             try
             {
-                if (Convert.ToBoolean(File.Exists(Path.Combine(this.b4pdir, this.var__main_inifile)).ToString(cul)).ToString(cul).ToLower(cul) == Convert.ToBoolean("true").ToString(cul).ToLower(cul))
+                if (File.Exists(Path.Combine(this.b4pdir, this.var__main_inifile)).ToString(cul).ToLower(cul) == "true")
                 {
                     // The stream is registered under "_main_c1" because __main_loadfrompage looks
                     // it up by that key; adding it while the key already exists would throw.
@@ -167,7 +164,7 @@ namespace Dbasic
                         GC.Collect();
                     }
                 }
-                ((ListControl)this.__main_combobox2).SelectedIndex = (int)((var__main_numprof == "") ? ((double)0) : double.Parse(var__main_numprof, cul));
+                ((ListControl)this.__main_combobox2).SelectedIndex = (int)((var__main_numprof == "") ? 0d : double.Parse(var__main_numprof, cul));
                 return "";
             }
             catch (Exception exception)
@@ -215,7 +212,7 @@ namespace Dbasic
                     controlIndex = (this.var__main_names.GetLength(0) - 1d).ToString(cul);
                     step = -1;
                     last = 0;
-                    current = (controlIndex == "") ? ((double)0) : double.Parse(controlIndex, cul);
+                    current = (controlIndex == "") ? 0d : double.Parse(controlIndex, cul);
                     // Walks the control list from the last index down to 0 (step -1), matching the
                     // save loop; with three controls the order is 2, 1, 0, and the saved values
                     // are consumed in that order.
@@ -224,7 +221,7 @@ namespace Dbasic
                         controlFound = false;
                         // Empty index strings count as 0 throughout this method, so an empty
                         // controlIndex reads the first control.
-                        string controlName = this.var__main_names[(int)((controlIndex == "") ? ((double)0) : double.Parse(controlIndex, cul))] ?? "";
+                        string controlName = this.var__main_names[(int)((controlIndex == "") ? 0d : double.Parse(controlIndex, cul))] ?? "";
                         controlType = this.Other.ControlType("main", controlName);
                         while (true)
                         {
@@ -232,9 +229,9 @@ namespace Dbasic
                             {
                                 // valueIndex only advances for recognised control types, so labels
                                 // and other controls on the page take no slot in the saved line.
-                                string value = this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))];
+                                string value = this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))];
                                 ((IText)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)]).Text = value ?? "";
-                                valueIndex = (((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul)) + 1).ToString(cul);
+                                valueIndex = (((valueIndex == "") ? 0d : double.Parse(valueIndex, cul)) + 1).ToString(cul);
                                 controlFound = true;
                             }
                             else if (controlType == "CheckBox")
@@ -242,37 +239,37 @@ namespace Dbasic
                                 // bool.Parse accepts only "true" or "false" (any case); an empty
                                 // or other value throws and the catch below shows the error,
                                 // leaving the remaining controls of this page unloaded.
-                                string value = this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))];
+                                string value = this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))];
                                 ((IChecked)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)]).Checked = bool.Parse((value ?? "").ToLower(cul));
-                                valueIndex = (((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul)) + 1).ToString(cul);
+                                valueIndex = (((valueIndex == "") ? 0d : double.Parse(valueIndex, cul)) + 1).ToString(cul);
                                 controlFound = true;
                             }
                             else if (controlType == "RadioBtn")
                             {
-                                string value = this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))];
+                                string value = this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))];
                                 ((IChecked)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)]).Checked = bool.Parse((value ?? "").ToLower(cul));
-                                valueIndex = (((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul)) + 1).ToString(cul);
+                                valueIndex = (((valueIndex == "") ? 0d : double.Parse(valueIndex, cul)) + 1).ToString(cul);
                                 controlFound = true;
                             }
                             else if (controlType == "ComboBox")
                             {
                                 itemCount = ((Dbasic.EnhancedControls.CEnhancedCombo)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)]).Items.Count.ToString(cul);
-                                savedIndex = this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))] ?? "";
+                                savedIndex = this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))] ?? "";
                                 // A combo with no items gets -1, which clears the selection
                                 // instead of pointing at an item that does not exist.
                                 if (this.LCompareEqual(itemCount, "0"))
                                 {
                                     // The fix is written back into the parsed array, so the value
                                     // used below is the corrected one.
-                                    this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))] = ((double)-1).ToString(cul);
+                                    this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))] = ((double)-1).ToString(cul);
                                 }
-                                else if (((itemCount == "") ? ((double)0) : double.Parse(itemCount, cul)) <= ((savedIndex == "") ? ((double)0) : double.Parse(savedIndex, cul)))
+                                else if (((itemCount == "") ? 0d : double.Parse(itemCount, cul)) <= ((savedIndex == "") ? 0d : double.Parse(savedIndex, cul)))
                                 {
-                                    this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))] = ((double)-1).ToString(cul);
+                                    this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))] = ((double)-1).ToString(cul);
                                 }
-                                string selected = this.var__main_dataini[(int)((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul))];
-                                ((ListControl)((Dbasic.EnhancedControls.CEnhancedCombo)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)])).SelectedIndex = (int)((selected == null) ? ((double)0) : double.Parse((selected == "") ? "0" : selected, cul));
-                                valueIndex = (((valueIndex == "") ? ((double)0) : double.Parse(valueIndex, cul)) + 1).ToString(cul);
+                                string selected = this.var__main_dataini[(int)((valueIndex == "") ? 0d : double.Parse(valueIndex, cul))];
+                                ((ListControl)((Dbasic.EnhancedControls.CEnhancedCombo)this.htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)])).SelectedIndex = (int)((selected == null) ? 0d : double.Parse((selected == "") ? "0" : selected, cul));
+                                valueIndex = (((valueIndex == "") ? 0d : double.Parse(valueIndex, cul)) + 1).ToString(cul);
                                 controlFound = true;
                             }
                             // The inner loop runs once for any non-empty control type; the retry
@@ -355,11 +352,11 @@ namespace Dbasic
                 controlIndex = (this.var__main_names.GetLength(0) - 1d).ToString(cul);
                 step = -1;
                 last = 0;
-                current = (controlIndex == "") ? ((double)0) : double.Parse(controlIndex, cul);
+                current = (controlIndex == "") ? 0d : double.Parse(controlIndex, cul);
                 while ((step > 0 ? current <= last : current >= last))
                 {
                     controlFound = false;
-                    string controlName = this.var__main_names[(int)((controlIndex == "") ? ((double)0) : double.Parse(controlIndex, cul))] ?? "";
+                    string controlName = this.var__main_names[(int)((controlIndex == "") ? 0d : double.Parse(controlIndex, cul))] ?? "";
                     controlType = this.Other.ControlType("main", controlName);
                     while (true)
                     {
@@ -524,7 +521,6 @@ namespace Dbasic
 
         private string __main_selectlanguage()
         {
-            // Variables
             string index = "";
             string path = "";
             int resumePoint = 0;
@@ -554,12 +550,12 @@ namespace Dbasic
                 index = "0";
 
                 last = this.__main_lngfile.Count - 1d;
-                current = (index == "") ? ((double)0) : double.Parse(index, cul);
+                current = (index == "") ? 0d : double.Parse(index, cul);
                 while (current <= last)
                 {
                     // The folder prefix and the ".lng" extension are stripped, so
                     // "...\lang\english.lng" is listed as "english".
-                    path = this.__main_lngfile[(int)((index == "") ? ((double)0) : double.Parse(index, cul))].ToString().Replace(this.b4pdir + "\\lang\\", "");
+                    path = this.__main_lngfile[(int)((index == "") ? 0d : double.Parse(index, cul))].ToString().Replace(this.b4pdir + "\\lang\\", "");
                     // Replace removes every ".lng" in the name, not only a trailing one.
                     path = path.Replace(".lng", "");
                     this.__main_combobox1.Items.Add(path);

@@ -447,11 +447,11 @@ public partial class b4p {
 		try {
 			// File.Exists is turned into a bool string and compared with "true"; this is the same
 			// as testing the bool directly.
-			if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "komunaldata.csv")).ToString(cul).ToLower(cul)).ToLower(cul) == "true") {
+			if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "komunaldata.csv")).ToString(cul).ToLower(cul)) == "true") {
 				System.IO.File.Copy(System.IO.Path.Combine(b4pdir, "komunaldata.csv"), System.IO.Path.Combine(b4pdir, "default.csv"), true);
 				System.IO.File.Delete(System.IO.Path.Combine(b4pdir, "komunaldata.csv"));
 			}
-			if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "memo.ini")).ToString(cul).ToLower(cul)).ToLower(cul) == "true") {
+			if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "memo.ini")).ToString(cul).ToLower(cul)) == "true") {
 				System.IO.File.Copy(System.IO.Path.Combine(b4pdir, "memo.ini"), System.IO.Path.Combine(b4pdir, "default.ini"), true);
 				System.IO.File.Delete(System.IO.Path.Combine(b4pdir, "memo.ini"));
 			}
