@@ -8,22 +8,21 @@ namespace Dbasic
         {
 private string __main_loadlanguage()
 {
-    string _rnd01, var__main_langval, var__main_isread, var__main_t;
+    string var__main_langval, var__main_isread, var__main_t;
     try{
 if (((Control)__main_textbox17).Text != "") {
 var__main_currency = ((Control)__main_textbox17).Text;}
-_rnd01 = (__main_combobox1.SelectedIndex).ToString(cul);
-var__main_langval = _rnd01;
+var__main_langval = __main_combobox1.SelectedIndex.ToString(cul);
 if ( LCompareEqual(var__main_langval, (-1).ToString(cul)) == false){
 // The language file path is built from the selected item's text under b4pdir\lang, so each entry
 // in combobox1 must match a .lng file name without its extension.
-var__main_isread = (@b4pdir + "\\" + "lang" + "\\" + Convert.ToString(__main_combobox1.Items[(int)Double.Parse((var__main_langval=="")?"0":var__main_langval,cul)]) + ".lng");
+var__main_isread = (b4pdir + "\\" + "lang" + "\\" + Convert.ToString(__main_combobox1.Items[(int)Double.Parse((var__main_langval=="")?"0":var__main_langval,cul)]) + ".lng");
 // Path.Combine returns its second argument when that argument is already rooted, so this checks
 // the full path built above and does not prefix b4pdir twice.
-if (File.Exists(Path.Combine(@b4pdir, var__main_isread))) {
+if (File.Exists(Path.Combine(b4pdir, var__main_isread))) {
 // The key "_main_c1" is shared with __main_loadprofile; Hashtable.Add throws if the key is still
 // present, and the catch then shows the error, so every opener must remove the key when done.
-htStreams.Add("_main_c1", new CStreamReader(Path.Combine(@b4pdir, var__main_isread),System.Text.Encoding.UTF8));
+htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, var__main_isread),System.Text.Encoding.UTF8));
 // The file is read strictly by position, one line per text; inserting, dropping or reordering a
 // line shifts every later label. A file that runs out early leaves "@eof@" in each remaining text
 // instead of throwing.
@@ -208,12 +207,12 @@ err_main_selectprofile=0;return "";}}
 _ev2=1;
 // The search results land in __main_lngfile, which is emptied after the loop so a later call
 // starts from an empty list.
-this.Other.FileSearch("__main_lngfile", @b4pdir + "\\" , "*.ini");
+this.Other.FileSearch("__main_lngfile", b4pdir + "\\" , "*.ini");
 var__main_var_loopstart = "0";
 var__main_var_loopsize = (double)(__main_lngfile.Count - 1);
 for(var__main_var_loopshelindex = Double.Parse((var__main_var_loopstart=="")?"0":var__main_var_loopstart,cul); var__main_var_loopshelindex <= var__main_var_loopsize ; var__main_var_loopshelindex = var__main_var_loopshelindex + 1) {
 // Only the folder prefix and ".ini" are stripped, so the bare file name becomes the profile name.
-var__main_item = __main_lngfile[(int)Double.Parse((var__main_var_loopstart=="")?"0":var__main_var_loopstart,cul)].ToString().Replace(@b4pdir + "\\", "");
+var__main_item = __main_lngfile[(int)Double.Parse((var__main_var_loopstart=="")?"0":var__main_var_loopstart,cul)].ToString().Replace(b4pdir + "\\", "");
 var__main_item = var__main_item.Replace(".ini", "");
 __main_combobox2.Items.Add(var__main_item);
 var__main_var_loopstart=(var__main_var_loopshelindex + 1).ToString(cul);}
@@ -237,8 +236,8 @@ private string __main_loadprofile()
 {
     string var__main_tmp;
     try{
-if (File.Exists(Path.Combine(@b4pdir, "tmp")) == true) {
-htStreams.Add("_main_c1", new CStreamReader(Path.Combine(@b4pdir, "tmp"),System.Text.Encoding.UTF8));
+if (File.Exists(Path.Combine(b4pdir, "tmp")) == true) {
+htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "tmp"),System.Text.Encoding.UTF8));
 var__main_numprof = (var__main_tmp=((StreamReader)htStreams["_main_c1"]).ReadLine())==null ? "@eof@" : var__main_tmp;
 if ( LCompareEqual(var__main_numprof, (-1).ToString(cul))) {
 var__main_numprof = "0";}else{
@@ -273,7 +272,7 @@ ShowError(e,"_main_loadprofile");return "";}}
 private string __main_button5_click()
 {
     string var__main_newname, var__main_var_loopstart;
-    bool _rnd01;
+    bool var__main_found1;
     double var__main_var_loopsize, var__main_var_loopshelindex;
     string var__main_temp1;
     try{
@@ -310,15 +309,15 @@ __main_selectprofile();
 var__main_var_loopstart = "0";
 var__main_var_loopsize = (double)(__main_combobox2.Items.Count - 1);
 for(var__main_var_loopshelindex = Double.Parse((var__main_var_loopstart==""?"0":var__main_var_loopstart),cul); var__main_var_loopshelindex <= var__main_var_loopsize ; var__main_var_loopshelindex = var__main_var_loopshelindex + 1) {
-_rnd01 = false;
+var__main_found1 = false;
 var__main_temp1 = Convert.ToString(__main_combobox2.Items[(int)Double.Parse((var__main_var_loopstart==""?"0":var__main_var_loopstart),cul)]);
 // This loop body runs once per item: after a match it breaks at once, and any non-empty text
 // breaks it as well.
 while (var__main_temp1 != null) {
 if ( var__main_temp1 == var__main_newname) {
 __main_combobox2.SelectedIndex = (int)(Double.Parse((var__main_var_loopstart==""?"0":var__main_var_loopstart),cul));
-_rnd01 = true;}
-if (_rnd01 || var__main_temp1 != "") {break;}
+var__main_found1 = true;}
+if (var__main_found1 || var__main_temp1 != "") {break;}
 var__main_temp1 = "0";}
 var__main_var_loopstart=(var__main_var_loopshelindex + 1).ToString(cul);}
 // Saves the index just selected as the last used profile.
